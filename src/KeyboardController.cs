@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class KeyboardController : MonoBehaviour
+{
+    public static string input;
+}
