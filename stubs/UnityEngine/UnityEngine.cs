@@ -111,6 +111,7 @@ namespace UnityEngine
         public static string GetString(string key) { return prefs.TryGetValue(key, out var v) && v is string s ? s : ""; }
         public static void SetString(string key, string value) { prefs[key] = value; }
         public static void DeleteKey(string key) { prefs.Remove(key); }
+        public static void DeleteAll() { prefs.Clear(); }
     }
 
     public enum SystemLanguage { English, French, Unknown }
