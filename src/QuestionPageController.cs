@@ -181,6 +181,7 @@ public class QuestionPageController : MonoBehaviour
                 playtimeup = true;
                 timeup = true;
                 forhint = true;
+                iswait = false;
             }
         }
         if (nohint)
@@ -395,7 +396,7 @@ public class QuestionPageController : MonoBehaviour
             TradeCoinPopup.SetActive(true);
             totalcoin.text = coins.ToString();
             penalty.text = "30";
-            remainingcoin.text = coins.ToString();
+            remainingcoin.text = (coins - 30).ToString();
         }
         else if (coins < 30)
         {
@@ -404,6 +405,14 @@ public class QuestionPageController : MonoBehaviour
             panelonpopup.SetActive(true);
             hintpopup.SetActive(true);
         }
+    }
+
+    public void onTradeCoin()
+    {
+        TradeCoinPopup.SetActive(false);
+        coins = coins - 30;
+        PlayerPrefs.SetInt("earned_coins", coins);
+        showHint();
     }
 
     public void onTimeUp()
@@ -444,6 +453,7 @@ public class QuestionPageController : MonoBehaviour
             iswait = true;
             waitTime = 90;
             forhint = false;
+            Time.timeScale = 1;
             Debug.Log("moreTime");
             panelonpopup.SetActive(true);
             hintpopup.SetActive(true);
@@ -465,6 +475,7 @@ public class QuestionPageController : MonoBehaviour
     }
     public void onCancel()
     {
+        TradeCoinPopup.SetActive(false);
         if (timeup)
         {
             nohint = true;
