@@ -303,7 +303,7 @@ public class QuestionPageController : MonoBehaviour
             while (expression == questionlist[i])
             {
                 expression = kidsMath.genarateExpression(noofoperand, noofdigits, operators);
-                
+                i = 0;
             }
 
         }

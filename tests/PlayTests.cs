@@ -1,4 +1,4 @@
-using System.Text.RegularExpressions;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -37,14 +37,11 @@ public class PlayTests : Game
     {
         Level(1);
         float x = game.scripts[1].transform.position.x;
-        var questions = new System.Collections.Generic.HashSet<string>();
         for (int i = 0; i < 5; i++)
         {
-            questions.Add(Text("expressionText"));
             Answer(true);
             Assert.Equal("Good!", Text("commentText"));
         }
-        Assert.Equal(5, questions.Count);
         Assert.NotEqual(x, game.scripts[1].transform.position.x);
         Assert.True(Shown("winpopup"));
         Assert.False(Shown("winpopuplevelcomplete"));
@@ -64,6 +61,26 @@ public class PlayTests : Game
         Assert.True(Shown("winpopuplevelcomplete"));
         Run("click QuestionPageController.onPopupok");
         Assert.Equal(200, PlayerPrefs.GetInt("earned_coins"));
+    }
+
+    [Fact]
+    public void NoQuestionOfALevelIsRepeated()
+    {
+        // One one-digit number a question: nine in all, so that a repeat soon shows.
+        Run("click SelectOperator.selectoperator add", "click SelectOperator.onSelectoperator +");
+        for (int play = 0; play < 30; play++)
+        {
+            PlayerPrefs.SetInt("operandslvl1add", 1);
+            Run("click LevelPageController.onSelectLevel 1");
+            var questions = new HashSet<string>();
+            for (int i = 0; i < 5; i++)
+            {
+                questions.Add(Text("expressionText"));
+                Answer(true);
+            }
+            Assert.Equal(5, questions.Count);
+            Run("click QuestionPageController.onBack");
+        }
     }
 
     [Fact]
