@@ -19,6 +19,8 @@ public class Example
     };
     // QuestionPageController's five AudioSources, in the order its Awake takes them.
     static string[] sounds = { "clap", "timeup", "unused", "lesscoin", "coin" };
+    // Unity calls Start and Update whether they are public or not.
+    const BindingFlags message = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
     public string scene;
     public List<MonoBehaviour> scripts = new List<MonoBehaviour>();
@@ -69,7 +71,7 @@ public class Example
             scripts.Add(script);
         }
         foreach (var script in scripts)
-            Call(script, script.GetType().GetMethod("Start", BindingFlags.Instance | BindingFlags.NonPublic));
+            Call(script, script.GetType().GetMethod("Start", message));
     }
 
     // As in Unity, a scene asked for is built once the handler or the frame is done.
@@ -129,7 +131,8 @@ public class Example
     void Click(string target, string arg)
     {
         int dot = target.LastIndexOf('.');
-        var script = scripts.Find(s => s.GetType().Name == target.Substring(0, dot) || s.GetType().FullName == target.Substring(0, dot));
+        string typeName = target.Substring(0, dot);
+        var script = scripts.Find(s => s.GetType().Name == typeName || s.GetType().FullName == typeName);
         var method = script?.GetType().GetMethod(target.Substring(dot + 1));
         if (method == null)
             throw new KeyNotFoundException("no such script or method in scene " + scene);
@@ -144,7 +147,7 @@ public class Example
         Time.deltaTime = 0.1f * Time.timeScale;
         Time.time += Time.deltaTime;
         foreach (var script in scripts)
-            Call(script, script.GetType().GetMethod("Update", BindingFlags.Instance | BindingFlags.NonPublic));
+            Call(script, script.GetType().GetMethod("Update", message));
         LoadRequested();
     }
 
