@@ -201,6 +201,7 @@ public class QuestionPageController : MonoBehaviour
                 winpopup.SetActive(true);
                 if (PlayerPrefs.GetInt("levelwin" + levelCount.ToString() + op_key) == 1)
                 {
+                    winpopup.SetActive(false);
                     winpopuplevelcomplete.SetActive(true);
                 }
                 else
@@ -315,12 +316,12 @@ public class QuestionPageController : MonoBehaviour
     void checkAnswer()
     {
 
-        commentText.CrossFadeAlpha(255f, 2f, false);
+        commentText.CrossFadeAlpha(1f, 0f, false);
 
         answer = kidsMath.evaluate(expression);
         nohint = false;
         delay = 2f;
-        if (answer == System.Convert.ToInt32(inputText.text))
+        if (int.TryParse(inputText.text, out int typed) && answer == typed)
         {
             scoreCount++;
             isCorrect = true;
@@ -362,7 +363,7 @@ public class QuestionPageController : MonoBehaviour
         panelonpopup.SetActive(false);
         if (PlayerPrefs.GetInt("levelwin" + levelCount.ToString() + op_key) == 0)
         {
-            PlayerPrefs.SetInt("earned_coins", coins + 100);
+            PlayerPrefs.SetInt("earned_coins", PlayerPrefs.GetInt("earned_coins") + 100);
             PlayerPrefs.SetInt("levelwin" + levelCount.ToString() + op_key, 1);
         }
         saveLevelData();
@@ -532,10 +533,11 @@ public class QuestionPageController : MonoBehaviour
         winpopuplevelcomplete.SetActive(false);
         if (PlayerPrefs.GetInt("levelwin" + levelCount.ToString() + op_key) == 0)
         {
-            PlayerPrefs.SetInt("earned_coins", coins + 100);
+            PlayerPrefs.SetInt("earned_coins", PlayerPrefs.GetInt("earned_coins") + 100);
             PlayerPrefs.SetInt("levelwin" + levelCount.ToString() + op_key, 1);
         }
         saveLevelData();
+        Time.timeScale = 1;
     }
 
     public void onBack()

@@ -19,7 +19,7 @@ public class ResetScript : MonoBehaviour
     public void onYes()
     {
         
-        resetText.CrossFadeAlpha(255f, 2f, false);
+        resetText.CrossFadeAlpha(1f, 0f, false);
         PlayerPrefs.DeleteKey("isfirstTime");
         PlayerPrefs.DeleteKey("earned_coins");
         for (int i = 0; i < optext.Length; i++)

@@ -95,6 +95,13 @@ public class CoinTests : Game
         Assert.False(Shown("hintpopup"));
         Assert.Equal(20, PlayerPrefs.GetInt("earned_coins"));
         Assert.Equal("00:14", Text("timerText"));
+
+        // Coins bought during a level stay when it is won.
+        Run("click Purchaser.BuyConsumable");
+        for (int i = 0; i < 5; i++)
+            Answer(true);
+        Run("click QuestionPageController.onPopupok");
+        Assert.Equal(150, PlayerPrefs.GetInt("earned_coins"));
     }
 
     [Fact]
